@@ -1,0 +1,17 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats {
+	public interface Stats {
+		/// <summary>
+		/// Returns a PendingResult, and the loaded result exposes its PlayerStats through
+		/// getPlayerStats.
+		/// </summary>
+		Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(
+			Com.Google.Android.Gms.Common.Api.GoogleApiClient arg_GoogleApiClient_1,
+			bool arg_bool_2
+);
+	}
+	public interface Stats_LoadPlayerStatsResult : Com.Google.Android.Gms.Common.Api.Result {
+		PlayerStats getPlayerStats();
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class GameOverScript : MonoBehaviour
+{
+    [SerializeField]
+    AudioSource dead;
+
+    /// <summary>
+    /// Kill zone. On contact with the player it sets gameOver, raises the showRat counter by one
+    /// and destroys the player.
+    /// </summary>
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if(col.gameObject.tag == "Player")
+        {
+            if (PlayerPrefs.GetInt(NamingSpaces.soundOn) == 1)
+            {
+                dead.Play();
+            }
+            GameManager.gameOver = true;
+            int rat = PlayerPrefs.GetInt(NamingSpaces.showRat);
+            PlayerPrefs.SetInt(NamingSpaces.showRat, ++rat);
+            Destroy(col.gameObject);
+        }
+    }
+}

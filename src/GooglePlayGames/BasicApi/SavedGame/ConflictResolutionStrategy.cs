@@ -1,0 +1,13 @@
+namespace GooglePlayGames.BasicApi.SavedGame {
+	/// <summary>
+	/// default(ConflictResolutionStrategy) is UseLongestPlaytime, whose value is 0.
+	/// </summary>
+	public enum ConflictResolutionStrategy {
+		UseLongestPlaytime = 0,
+		UseOriginal = 1,
+		UseUnmerged = 2,
+		UseManual = 3,
+		UseLastKnownGood = 4,
+		UseMostRecentlySaved = 5,
+	}
+}
