@@ -111,11 +111,12 @@ public class AllButtonsScript : MonoBehaviour
             bs.Play();
         }
 
-        // Once nAds reaches the stored threshold this only sets applicationStatus and loads no
-        // scene here; otherwise SampleScene reloads directly.
+        // Once nAds reaches the stored threshold the video ad plays first and resetValues reloads
+        // SampleScene; otherwise SampleScene reloads directly.
         if (PlayerPrefs.GetInt(NamingSpaces.nAds) >= PlayerPrefs.GetInt(NamingSpaces.ARandon))
         {
             applicationStatus = 2;
+            showVideoAds();
         }
         else
         {
@@ -132,6 +133,7 @@ public class AllButtonsScript : MonoBehaviour
         if (PlayerPrefs.GetInt(NamingSpaces.nAds) >= PlayerPrefs.GetInt(NamingSpaces.ARandon))
         {
             applicationStatus = 1;
+            showVideoAds();
         }
         else
         {

@@ -7,8 +7,8 @@ public class GameOverScript : MonoBehaviour
     AudioSource dead;
 
     /// <summary>
-    /// Kill zone. On contact with the player it sets gameOver, raises the showRat counter by one
-    /// and destroys the player.
+    /// Kill zone. On contact with the player it sets gameOver, raises the showRat and nAds counters
+    /// by one and destroys the player.
     /// </summary>
     void OnTriggerEnter2D(Collider2D col)
     {
@@ -21,6 +21,7 @@ public class GameOverScript : MonoBehaviour
             GameManager.gameOver = true;
             int rat = PlayerPrefs.GetInt(NamingSpaces.showRat);
             PlayerPrefs.SetInt(NamingSpaces.showRat, ++rat);
+            PlayerPrefs.SetInt(NamingSpaces.nAds, PlayerPrefs.GetInt(NamingSpaces.nAds) + 1);
             Destroy(col.gameObject);
         }
     }
