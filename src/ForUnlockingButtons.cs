@@ -41,6 +41,7 @@ public class ForUnlockingButtons : MonoBehaviour
         // character instead of buying it.
         if(mImage.sprite != chSprite)
         {
+            chAvail = PlayerPrefs.GetInt(NamingSpaces.cherry);
             // An exact match is enough to buy, leaving zero cherries.
             if(cherryRequired <= chAvail)
             {
