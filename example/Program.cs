@@ -25,8 +25,9 @@ public static class Program
 
         GameObject player = GameObject.Find("Player");
         Hold(held);
-        Say("Jump after " + held + " frames held: force (" + player.GetComponent<Rigidbody2D>().totalForce.x.ToString("0.0") + ", "
-            + player.GetComponent<Rigidbody2D>().totalForce.y.ToString("0.0") + "), clip " + player.GetComponent<Animator>().state);
+        Vector2 force = player.GetComponent<Rigidbody2D>().totalForce;
+        Say("Jump after " + held + " frames held: force (" + force.x.ToString("0.0") + ", " + force.y.ToString("0.0")
+            + "), clip " + player.GetComponent<Animator>().state);
         GameObject next = UnityEngine.Object.FindObjectsOfType<OnPlatformHit>()[1].gameObject;
         Touch(next.transform.GetChild(0).gameObject, player);
         Land(player, next);

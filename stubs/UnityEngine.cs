@@ -108,9 +108,13 @@ namespace UnityEngine
         // Host side: calls the method, private or not, on each behaviour while the object is active.
         public void SendMessage(string methodName, object value)
         {
+            if (!activeInHierarchy)
+            {
+                return;
+            }
             foreach (Component c in components.ToArray())
             {
-                if (c is MonoBehaviour && activeInHierarchy)
+                if (c is MonoBehaviour)
                 {
                     Engine.Call(c, methodName, value);
                 }
@@ -279,13 +283,14 @@ namespace UnityEngine
             foreach (Routine r in waiting)
             {
                 r.wait -= Time.deltaTime;
-                if (!Running(r.owner) || r.wait <= 0)
+                if (!Running(r.owner))
                 {
                     routines.Remove(r);
-                    if (Running(r.owner))
-                    {
-                        Run(r.owner, r.body);
-                    }
+                }
+                else if (r.wait <= 0)
+                {
+                    routines.Remove(r);
+                    Run(r.owner, r.body);
                 }
             }
         }
@@ -553,9 +558,10 @@ namespace UnityEngine
             RaycastHit2D hit = new RaycastHit2D();
             foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
             {
-                if (hit.collider == null && c.bounds.Contains(origin))
+                if (c.bounds.Contains(origin))
                 {
                     hit.collider = c;
+                    break;
                 }
             }
             return hit;

@@ -12,14 +12,21 @@ using Xunit;
 
 public class GameTests
 {
-    // A fresh install in a new process: nothing saved, no one signed in, then the menu's first frame.
-    static void Fresh()
+    // A fresh install in a new process: nothing saved, no one signed in, the menu loaded.
+    static void Install()
     {
         PlayerPrefs.DeleteAll();
         Social.Active = new Local();
         GameManager.gameStarted = false;
         Scenes.Register();
-        Menu();
+        SceneManager.LoadScene("MainMenu");
+    }
+
+    // The same, up to the menu's first frame.
+    static void Fresh()
+    {
+        Install();
+        Program.Run(1);
     }
 
     static void Menu()
@@ -84,8 +91,7 @@ public class GameTests
     [Fact]
     public void ExamplePlaysASessionToTheEnd()
     {
-        PlayerPrefs.DeleteAll();
-        GameManager.gameStarted = false;
+        Install();
         string said = Output(() => Program.Main(new[] { "40" }));
         Assert.Contains("force (47.0, 67.0), clip jump", said);
         Assert.Contains("Landed: score 1, clip land1", said);
@@ -265,10 +271,7 @@ public class GameTests
     [Fact]
     public void LeaderboardGetsTheModesBestOnceSignedIn()
     {
-        PlayerPrefs.DeleteAll();
-        Social.Active = new Local();
-        Scenes.Register();
-        SceneManager.LoadScene("MainMenu");
+        Install();
         PlayerPrefs.SetInt("hs", 7);
         PlayerPrefs.SetInt("hsT", 4);
         PlayerPrefs.SetInt(NamingSpaces.easyMode, 1);
