@@ -38,8 +38,7 @@ public class ForFirstTime : MonoBehaviour
             PlayerPrefs.SetInt(NamingSpaces.nAds, 0);
         }
 
-        // Always says easy on start, even when the saved mode is tough.
-        toughText.text = "In Easy Mode";
+        toughText.text = PlayerPrefs.GetInt(NamingSpaces.easyMode) == 0 ? "In Tough Mode" : "In Easy Mode";
 
     }
     void Update()

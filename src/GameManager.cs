@@ -29,6 +29,7 @@ public class GameManager : MonoBehaviour
     [SerializeField]
     Transform camPos;
     private int hs;
+    private bool goShown;
 
     public static int score;
     public static bool gameOver;
@@ -85,8 +86,9 @@ public class GameManager : MonoBehaviour
             Time.timeScale = 1;
             StartCoroutine(disableManual());
         }
-        if(gameOver)
+        if(gameOver && !goShown)
         {
+            goShown = true;
             StartCoroutine(takeTime());
         }
     }

@@ -172,7 +172,6 @@ public class GameTests
         Buttons().enableDisableTough();
         Assert.Equal(0, Pref(NamingSpaces.easyMode));
         Assert.Equal("In Tough Mode", Program.Label("Mode"));
-        // ForFirstTime writes easy on every start; HerosPanel puts the saved mode back.
         Menu();
         Assert.Equal("In Tough Mode", Program.Label("Mode"));
         Buttons().enableDisableTough();
@@ -441,7 +440,7 @@ public class GameTests
         Assert.Equal("shown", Program.Shown("GameOver"));
         Assert.Equal(new[] { "1", "1", "shown" }, new[] { Program.Label("FinalScore"), Program.Label("Best"), Program.Shown("NewBest") });
         Assert.Equal(new[] { 1, 0 }, new[] { Pref("hsT"), Pref("hs") });
-        Assert.Contains("ReportScore 1 to " + GPGSlds.leaderboard_tough_board, said);
+        Assert.Single(said.Split('\n'), line => line.StartsWith("ReportScore 1 to " + GPGSlds.leaderboard_tough_board));
 
         Buttons().restartGame();
         Program.Run(1);
