@@ -38,7 +38,7 @@ public class ForFirstTime : MonoBehaviour
             PlayerPrefs.SetInt(NamingSpaces.nAds, 0);
         }
 
-        toughText.text = PlayerPrefs.GetInt(NamingSpaces.easyMode) == 0 ? "In Tough Mode" : "In Easy Mode";
+        toughText.text = PlayerPrefs.GetInt(NamingSpaces.easyMode) == 1 ? "In Easy Mode" : "In Tough Mode";
 
     }
     void Update()
