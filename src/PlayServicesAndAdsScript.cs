@@ -8,7 +8,7 @@ using GooglePlayGames.BasicApi;
 /// <summary>
 /// Play Games IDs. The two leaderboard IDs choose the board in OnAddScoreToLeaderBorad.
 /// </summary>
-public static class GPGSlds
+public static class GPGSIds
 {
     public const string achievement_jump_hero_achievement = "ACHIEVEMENT_ID_PLACEHOLDER";
 
@@ -57,7 +57,7 @@ public class PlayServicesAndAdsScript : MonoBehaviour
         {
             if(PlayerPrefs.GetInt(NamingSpaces.easyMode) == 1)
             {
-                Social.ReportScore(score, GPGSlds.leaderboard_easy_board, (bool success) =>
+                Social.ReportScore(score, GPGSIds.leaderboard_easy_board, (bool success) =>
                 {
                     if (success)
                     {
@@ -71,7 +71,7 @@ public class PlayServicesAndAdsScript : MonoBehaviour
             }
             else if(PlayerPrefs.GetInt(NamingSpaces.easyMode) == 0)
             {
-                Social.ReportScore(score, GPGSlds.leaderboard_tough_board, (bool success) =>
+                Social.ReportScore(score, GPGSIds.leaderboard_tough_board, (bool success) =>
                 {
                     if (success)
                     {

@@ -279,10 +279,10 @@ public class GameTests
         Program.Run(1);
         Assert.True(Social.localUser.authenticated);
         string said = Output(Buttons().leaderBoard);
-        Assert.Contains("ReportScore 7 to " + GPGSlds.leaderboard_easy_board, said);
-        Assert.Contains("Leaderboard " + GPGSlds.leaderboard_easy_board, said);
+        Assert.Contains("ReportScore 7 to " + GPGSIds.leaderboard_easy_board, said);
+        Assert.Contains("Leaderboard " + GPGSIds.leaderboard_easy_board, said);
         Buttons().enableDisableTough();
-        Assert.Contains("ReportScore 4 to " + GPGSlds.leaderboard_tough_board, Output(Buttons().leaderBoard));
+        Assert.Contains("ReportScore 4 to " + GPGSIds.leaderboard_tough_board, Output(Buttons().leaderBoard));
     }
 
     [Fact]
@@ -440,7 +440,7 @@ public class GameTests
         Assert.Equal("shown", Program.Shown("GameOver"));
         Assert.Equal(new[] { "1", "1", "shown" }, new[] { Program.Label("FinalScore"), Program.Label("Best"), Program.Shown("NewBest") });
         Assert.Equal(new[] { 1, 0 }, new[] { Pref("hsT"), Pref("hs") });
-        Assert.Single(said.Split('\n'), line => line.StartsWith("ReportScore 1 to " + GPGSlds.leaderboard_tough_board));
+        Assert.Single(said.Split('\n'), line => line.StartsWith("ReportScore 1 to " + GPGSIds.leaderboard_tough_board));
 
         Buttons().restartGame();
         Program.Run(1);
