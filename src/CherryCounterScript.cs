@@ -15,9 +15,9 @@ public class CherryCounterScript : MonoBehaviour
         if (col.gameObject.tag == "ch")
         {
             
-            prevValue = PlayerPrefs.GetInt("Cherry");
+            prevValue = PlayerPrefs.GetInt(NamingSpaces.cherry);
             prevValue++;
-            PlayerPrefs.SetInt("Cherry", prevValue);
+            PlayerPrefs.SetInt(NamingSpaces.cherry, prevValue);
             cherryText.text = prevValue.ToString();
             // Destroying the cherry stops it being counted twice.
             Destroy(col.gameObject);

@@ -51,7 +51,7 @@ public class GameManager : MonoBehaviour
         Time.timeScale = 0;
         score = 0;
         gameOver = false;
-        cherryText.text = PlayerPrefs.GetInt("Cherry").ToString();
+        cherryText.text = PlayerPrefs.GetInt(NamingSpaces.cherry).ToString();
         // Easy mode keeps its best in "hs" and tough mode in "hsT". DoAf writes back to the same
         // key.
         if(PlayerPrefs.GetInt(NamingSpaces.easyMode) == 1)
