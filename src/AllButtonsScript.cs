@@ -26,10 +26,6 @@ public class AllButtonsScript : MonoBehaviour
     /// </summary>
     int applicationStatus;  //1:MainMenu 2:SampleScene
 
-    public AllButtonsScript()
-    {
-
-    }
     // Use this for initialization
     private void Start()
     {
