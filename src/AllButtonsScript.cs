@@ -43,8 +43,7 @@ public class AllButtonsScript : MonoBehaviour
     {
         // Random.Range with ints excludes the upper bound, so the next threshold is 3 to 6 and the
         // counter restarts at 0.
-        int temp = Random.Range(3, 7);
-        PlayerPrefs.SetInt(NamingSpaces.ARandon, temp);
+        PlayerPrefs.SetInt(NamingSpaces.ARandon, Random.Range(3, 7));
         PlayerPrefs.SetInt(NamingSpaces.nAds, 0);
         // Any status other than 1, including the default 0, loads SampleScene.
         if (applicationStatus == 1)

@@ -19,8 +19,7 @@ public class GameOverScript : MonoBehaviour
                 dead.Play();
             }
             GameManager.gameOver = true;
-            int rat = PlayerPrefs.GetInt(NamingSpaces.showRat);
-            PlayerPrefs.SetInt(NamingSpaces.showRat, ++rat);
+            PlayerPrefs.SetInt(NamingSpaces.showRat, PlayerPrefs.GetInt(NamingSpaces.showRat) + 1);
             PlayerPrefs.SetInt(NamingSpaces.nAds, PlayerPrefs.GetInt(NamingSpaces.nAds) + 1);
             Destroy(col.gameObject);
         }
