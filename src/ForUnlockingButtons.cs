@@ -26,7 +26,7 @@ public class ForUnlockingButtons : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        chAvail = PlayerPrefs.GetInt(NamingSpaces.cherry);
+
     }
 
     // Update is called once per frame
